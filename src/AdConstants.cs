@@ -1,0 +1,9 @@
+public class AdConstants {
+
+    public enum States
+    {
+        OnRewarded
+    }
+
+    public static States currentState;
+}
