@@ -8,7 +8,7 @@ using UnityEngine.UI;
 public class HeaderMenuListener : MonoBehaviour {
 
     public Text coinsLabel, playerName;
-    int PLayerAvatarNumber;
+    int playerAvatarNumber;
     public Image PlayerAvatar;
     public InputField mainInputField;
     public static HeaderMenuListener Share;
@@ -61,9 +61,9 @@ public class HeaderMenuListener : MonoBehaviour {
     public void ChangeAvatar()
     {
         // Example: current player 14 loads "CharacterAvatar/1".
-        PLayerAvatarNumber = GameConstants.getCurrentPlayer() - 13; //-13 since the avatars stated from name 1 while the current player from 14
-        Debug.Log("number issss " + PLayerAvatarNumber);
-        PlayerAvatar.sprite = Resources.Load<Sprite>("CharacterAvatar/"+PLayerAvatarNumber);
+        playerAvatarNumber = GameConstants.getCurrentPlayer() - 13; //-13 since the avatars stated from name 1 while the current player from 14
+        Debug.Log("number issss " + playerAvatarNumber);
+        PlayerAvatar.sprite = Resources.Load<Sprite>("CharacterAvatar/"+playerAvatarNumber);
     }
 
     /// <summary>
