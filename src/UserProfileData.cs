@@ -24,7 +24,7 @@ public class UserProfileData : MonoBehaviour {
 	public int buttonNumber;
 	public Material bg,ground;
     public GameObject[] locks;
-    string name;
+    string playerName;
 	int age;
     public Image[] SelectorImage;
     public static customPlayerMenuState customMenuState;
@@ -100,12 +100,12 @@ public class UserProfileData : MonoBehaviour {
 
 	public void okBtnClicked()
 	{
-		name = nameLabel.text;
+		playerName = nameLabel.text;
 		
 		// An empty label leaves the stored name unchanged. The temp name below is read after the
 		// write, so it picks up the new value.
 		if (nameLabel.text != string.Empty) {
-			PlayerPrefs.SetString ("playerName", name);
+			PlayerPrefs.SetString ("playerName", playerName);
 		} else {
 		}
         PlayerPrefs.SetString("tempPlayerName", GameConstants.getPlayerName());
