@@ -71,12 +71,12 @@ public class UserProfileData : MonoBehaviour {
         }
 
         // Example: current player 14 loads prefab "Players/1" and highlights SelectorImage[0].
-        int result = GameConstants.getCurrentPlayer() - 13;
-        Player = Instantiate(Resources.Load("Players/" + result)) as GameObject;
+        int playerNumber = GameConstants.getCurrentPlayer() - 13;
+        Player = Instantiate(Resources.Load("Players/" + playerNumber)) as GameObject;
         Player.transform.parent = PlayerPostion.transform;
         Player.transform.localPosition = new Vector3(0, 0, 0);
         Player.transform.localScale = new Vector3(3000, 3000, 3000);
-        SelectorImage[result - 1].enabled = true;
+        SelectorImage[playerNumber - 1].enabled = true;
 
         // The integer Range excludes its upper bound, so this plays one of "Start1" to "Start6".
         int animationNumber = UnityEngine.Random.Range(1, 7);
