@@ -123,7 +123,7 @@ public class HeaderMenuListener : MonoBehaviour {
 			// The ad state is set before ChangeState so the controller acts on the rewarded case.
 			// Nothing happens if no object is tagged "UI".
 			AdConstants.currentState = AdConstants.States.OnRewarded;
-			GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().ChangeState();
+			root.GetComponent<AdController>().ChangeState();
 		}
 	}
 	public void WatchVideoAdsClicked()
@@ -131,7 +131,7 @@ public class HeaderMenuListener : MonoBehaviour {
 		GameObject root = GameObject.FindGameObjectWithTag("UI");
 		if (root != null) { 
 			AdConstants.currentState = AdConstants.States.OnRewarded;
-			GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().ChangeState();
+			root.GetComponent<AdController>().ChangeState();
 		}
 		
 	}
